@@ -1,0 +1,10 @@
+namespace Draterio.Windows.Forms.v1.EntryLib.RichLabel
+{
+    class StrongElement : BElement
+    {
+        public StrongElement()
+            : base()
+        {
+        }
+    }
+}
