@@ -225,7 +225,7 @@ namespace Draterio.Windows.Forms.v1.EntryLib
         /// <summary>
         /// Same rule as DecimalSeparator, applied to the group separator.
         /// </summary>
-        [DefaultValue(""), Category("Behavior"), Description("Indicates the character used as Decimal Separator, empty string means it will be defined by the system.")]
+        [DefaultValue(""), Category("Behavior"), Description("Indicates the character used as Thousand Separator, empty string means it will be defined by the system.")]
         public string ThousandSeparator
         {
             get { return PThousandSeparator; }
@@ -391,12 +391,6 @@ namespace Draterio.Windows.Forms.v1.EntryLib
                     break;
                 case Common.BorderTypes.Double:
                 case Common.BorderTypes.ThinThick:
-                    MyRectangle.Inflate(-2, 0);
-                    // For Double and ThinThick the width is 1 larger than the symmetric inset;
-                    // example: width 200 becomes 196 + 1 = 197.
-                    MyRectangle.Width += 1;
-                    if (AdjustHeight) { MyRectangle.Inflate(0, -2); }
-                    break;
                 case Common.BorderTypes.ThickThin:
                     MyRectangle.Inflate(-2, 0);
                     if (AdjustHeight) { MyRectangle.Inflate(0, -2); }
