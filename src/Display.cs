@@ -59,11 +59,11 @@ namespace Draterio.Windows.Forms.v1.EntryLib
         // The line at the scroll bar's value goes at the bottom; one past the last step is the entry.
         protected override void OnPaint(PaintEventArgs e)
         {
-            Rectangle MyLine = new Rectangle(PScrollBarOnRight ? 0 : MyScrollBar.Width, Height - Font.Height, Width - MyScrollBar.Width - 2, Font.Height);
+            Rectangle MyLine = new Rectangle(PScrollBarOnRight ? 0 : MyScrollBar.Width, Height - Font.Height - 2, Width - MyScrollBar.Width - 2, Font.Height);
 
             for (int i = MyScrollBar.Value; i >= 0 && MyLine.Bottom > 0; i--)
             {
-                TextRenderer.DrawText(e.Graphics, i == MyLines.Count ? Text : (string)MyLines[i], Font, MyLine, ForeColor, TextFormatFlags.Right);
+                TextRenderer.DrawText(e.Graphics, i == MyLines.Count ? Text : (string)MyLines[i], Font, MyLine, ForeColor, TextFormatFlags.Right | TextFormatFlags.NoClipping);
                 MyLine.Y -= Font.Height;
             }
         }
