@@ -29,9 +29,9 @@ namespace Draterio.Windows.Forms.v1.EntryLib
         protected bool PScaleFont = true;
 
         private bool MyNewEntry = true;
-        private double MyAccumulator = 0;
+        private double MyAccumulator;
         private char MyOperator = '=';
-        private double MyMemory = 0;
+        private double MyMemory;
 
         #endregion
 

@@ -30,11 +30,6 @@ namespace Draterio.Windows.Forms.v1.EntryLib
             return (CalculatorControl)Calculator.Controls[0];
         }
 
-        private static string Shown(ELCalculator Calculator)
-        {
-            return Inner(Calculator).display1.Text;
-        }
-
         private static Control Key(ELCalculator Calculator, string Caption)
         {
             foreach (Control MyButton in Inner(Calculator).Controls)
@@ -89,7 +84,7 @@ namespace Draterio.Windows.Forms.v1.EntryLib
             Assert.Equal(-2.96, MyCalculator.Value, 10);
 
             MyCalculator.Value = 42;
-            Assert.Equal("42", Shown(MyCalculator));
+            Assert.Equal("42", Inner(MyCalculator).display1.Text);
         }
 
         [Fact]
@@ -99,13 +94,13 @@ namespace Draterio.Windows.Forms.v1.EntryLib
             MyCalculator.DecimalSeparator = ",";
             MyCalculator.ThousandSeparator = ".";
             MyCalculator.Value = 1234.5;
-            Assert.Equal("1.234,5", Shown(MyCalculator));
+            Assert.Equal("1.234,5", Inner(MyCalculator).display1.Text);
 
             MyCalculator.DecimalSeparator = "";
             MyCalculator.ThousandSeparator = "";
             MyCalculator.Value = 1234.5;
             NumberFormatInfo MyNfi = CultureInfo.CurrentCulture.NumberFormat;
-            Assert.Equal("1" + MyNfi.NumberGroupSeparator + "234" + MyNfi.NumberDecimalSeparator + "5", Shown(MyCalculator));
+            Assert.Equal("1" + MyNfi.NumberGroupSeparator + "234" + MyNfi.NumberDecimalSeparator + "5", Inner(MyCalculator).display1.Text);
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Draterio.Windows.Forms.v1.Common
         protected KBandStyle PFooterStyle;
 
         // Client area less the border, set when the panel paints.
-        protected Rectangle MyContainerInnerRectangle = Rectangle.Empty;
+        protected Rectangle MyContainerInnerRectangle;
 
         public KPanelControlBase()
         {

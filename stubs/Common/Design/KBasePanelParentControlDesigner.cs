@@ -13,12 +13,11 @@ namespace Draterio.Windows.Forms.v1.Common.Design
     /// </summary>
     public class KBasePanelParentControlDesigner : ParentControlDesigner
     {
-        private static readonly string[] PItemNames = { "Office2007ModernBlue", "Office2007ClassicBlue", "Office2007ModernSilver", "Office2007ClassicSilver", "Office2007ModernBlack", "Office2007ClassicBlack", "Office2003", "CoolBlue", "SoftXP", "BurningRed", "IceBlue", "LiveGreen" };
         private DesignerVerbCollection MyVerbs = new DesignerVerbCollection();
 
         public KBasePanelParentControlDesigner()
         {
-            foreach (string MyItemName in PItemNames)
+            foreach (string MyItemName in new string[] { "Office2007ModernBlue", "Office2007ClassicBlue", "Office2007ModernSilver", "Office2007ClassicSilver", "Office2007ModernBlack", "Office2007ClassicBlack", "Office2003", "CoolBlue", "SoftXP", "BurningRed", "IceBlue", "LiveGreen" })
             {
                 MyVerbs.Add(new DesignerVerb(MyItemName, new EventHandler(Verb_Click)));
             }
@@ -50,18 +49,18 @@ namespace Draterio.Windows.Forms.v1.Common.Design
         }
 
         // Attributes set the target's properties; child elements name properties styled in turn.
-        private static void ApplyStyle(XmlElement MyElement, object MyTarget)
+        private static void ApplyStyle(XmlElement Element, object Target)
         {
-            PropertyDescriptorCollection MyProperties = TypeDescriptor.GetProperties(MyTarget);
+            PropertyDescriptorCollection MyProperties = TypeDescriptor.GetProperties(Target);
 
-            foreach (XmlAttribute MyAttribute in MyElement.Attributes)
+            foreach (XmlAttribute MyAttribute in Element.Attributes)
             {
                 PropertyDescriptor MyProperty = MyProperties[MyAttribute.Name];
-                MyProperty.SetValue(MyTarget, MyProperty.Converter.ConvertFromInvariantString(MyAttribute.Value));
+                MyProperty.SetValue(Target, MyProperty.Converter.ConvertFromInvariantString(MyAttribute.Value));
             }
-            foreach (XmlElement MyChild in MyElement.SelectNodes("*"))
+            foreach (XmlElement MyChild in Element.SelectNodes("*"))
             {
-                ApplyStyle(MyChild, MyProperties[MyChild.Name].GetValue(MyTarget));
+                ApplyStyle(MyChild, MyProperties[MyChild.Name].GetValue(Target));
             }
         }
     }
