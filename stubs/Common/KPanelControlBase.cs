@@ -52,16 +52,19 @@ namespace Draterio.Windows.Forms.v1.Common
             FillBand(e.Graphics, PFooterStyle, Height - PFooterStyle.Height);
 
             BorderTypes MyType = PContainerStyle.BorderStyle.BorderType;
-            using (Pen MyPen = new Pen(PContainerStyle.BorderStyle.BorderColor))
+            if (MyType != BorderTypes.None)
             {
-                // The double types are drawn as two lines.
-                if (MyType >= BorderTypes.Double)
+                using (Pen MyPen = new Pen(PContainerStyle.BorderStyle.BorderColor))
                 {
-                    DrawBorder(e.Graphics, MyPen, new Rectangle(1, 1, Width - 3, Height - 3));
-                }
-                MyPen.DashStyle = MyType < BorderTypes.Double ? (DashStyle)(MyType - BorderTypes.Solid) : DashStyle.Solid;
-                if (MyType != BorderTypes.None)
-                {
+                    // The double types are drawn as two lines, the others in their dash style.
+                    if (MyType < BorderTypes.Double)
+                    {
+                        MyPen.DashStyle = (DashStyle)(MyType - BorderTypes.Solid);
+                    }
+                    else
+                    {
+                        DrawBorder(e.Graphics, MyPen, new Rectangle(1, 1, Width - 3, Height - 3));
+                    }
                     DrawBorder(e.Graphics, MyPen, new Rectangle(0, 0, Width - 1, Height - 1));
                 }
             }
