@@ -56,7 +56,9 @@ namespace Draterio.Windows.Forms.v1.EntryLib
             Invalidate();
         }
 
-        // The line at the scroll bar's value goes at the bottom; one past the last step is the entry.
+        /// <summary>
+        /// The line at the scroll bar's value goes at the bottom; one past the last step is the entry.
+        /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             Rectangle MyLine = new Rectangle(PScrollBarOnRight ? 0 : MyScrollBar.Width, Height - Font.Height - 2, Width - MyScrollBar.Width - 2, Font.Height);
@@ -72,7 +74,9 @@ namespace Draterio.Windows.Forms.v1.EntryLib
 
         #region Internal Private Code
 
-        // Adds a step to the tape and scrolls to its end.
+        /// <summary>
+        /// Adds a step to the tape and scrolls to its end.
+        /// </summary>
         public void AddLine(string Line)
         {
             MyLines.Add(Line);
